@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using WMAIO.Graphic;
+using WMAIO.Graphic.Objects;
+using WMAIO.WSystem;
+
+namespace WMAIOTest
+{
+    public class testRunner : WMAIOGraphicObject 
+    {
+        private List<aTest> _testList = null;
+        private aTest _currectTest = null;
+        private int _startTicks = 0;
+        private int _testingTime = 20000;
+
+        /// <summary>
+        /// The first test added becomes current; draw and move need at least one test added first.
+        /// </summary>
+        public void addTest(aTest test)
+        {
+            _testList.Add(test);
+            if (_currectTest == null)
+                _currectTest = _testList[0];
+        }
+
+        public testRunner() : base()
+        {
+            Visible = true;
+            WMAIOBridge.core.FpsUseLimiter = false;
+            _testList = new List<aTest>();
+            
+        }
+
+        public override void draw()
+        {
+            _currectTest.draw();
+        }
+
+        private void setNextTest()
+        {
+            // Steps to the next test and wraps: with two tests, index 1 goes back to 0.
+            int i = _testList.LastIndexOf(_currectTest);
+            i++;
+            if (i >= _testList.Count) i = 0;
+            _currectTest = _testList[i];
+        }
+
+        public override void move()
+        {
+            // With _startTicks at 0, the first move switches tests at once if uptime exceeds 20 s.
+            if (Environment.TickCount > _startTicks + _testingTime)
+            {
+                _startTicks = 0;
+                setNextTest();
+                _currectTest.resetTest();
+            }
+            // Restarts the 20 s window after a switch or on the first call.
+            if (_startTicks == 0)
+            {
+                _startTicks = Environment.TickCount;
+            }
+            _currectTest.move();
+        }
+
+        public override void moveDrag()
+        {
+        }
+
+        public override bool makeSelected(int x, int y)
+        {
+            return false;
+        }
+
+        public override void Dispose()
+        {
+            foreach (WMAIOGraphicObject obj in _testList)
+                obj.Dispose();
+        }
+    }
+}
