@@ -47,17 +47,16 @@ namespace WMAIOTest
 
         public override void move()
         {
-            // With _startTicks at 0, the first move switches tests at once if uptime exceeds 20 s.
+            // Restarts the 20 s window after a switch or on the first call.
+            if (_startTicks == 0)
+            {
+                _startTicks = Environment.TickCount;
+            }
             if (Environment.TickCount > _startTicks + _testingTime)
             {
                 _startTicks = 0;
                 setNextTest();
                 _currectTest.resetTest();
-            }
-            // Restarts the 20 s window after a switch or on the first call.
-            if (_startTicks == 0)
-            {
-                _startTicks = Environment.TickCount;
             }
             _currectTest.move();
         }
