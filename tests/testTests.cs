@@ -195,12 +195,12 @@ namespace WMAIOTest.Tests
             return ((IEnumerable)field(t, "_list").GetValue(t)).Cast<WMAIOGraphicObject>().ToArray();
         }
 
-        internal static FieldInfo field(object o, string name)
+        private static FieldInfo field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
         }
 
-        internal static void pump(int ms)
+        private static void pump(int ms)
         {
             int end = Environment.TickCount + ms;
             while (Environment.TickCount < end)

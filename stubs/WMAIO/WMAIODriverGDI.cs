@@ -35,16 +35,16 @@ namespace WMAIO.Graphic.Drivers
         public override void DrawSprite(string name, WMAIOGraphicObject[] objects, WMAIOObjectZero zero)
         {
             Bitmap tex = _textures[name];
-            foreach (WMAIOGraphicObject obj in objects)
+            ColorMatrix cm = new ColorMatrix();
+            using (ImageAttributes ia = new ImageAttributes())
             {
-                if (!obj.Visible)
-                    continue;
-                float w = obj.Width * obj.Scale;
-                float h = obj.Height * obj.Scale;
-                ColorMatrix cm = new ColorMatrix();
-                cm.Matrix33 = obj.Alpha;
-                using (ImageAttributes ia = new ImageAttributes())
+                foreach (WMAIOGraphicObject obj in objects)
                 {
+                    if (!obj.Visible)
+                        continue;
+                    float w = obj.Width * obj.Scale;
+                    float h = obj.Height * obj.Scale;
+                    cm.Matrix33 = obj.Alpha;
                     ia.SetColorMatrix(cm);
                     _g.TranslateTransform(obj.X + w / 2, obj.Y + h / 2);
                     _g.RotateTransform(obj.Rotation);
@@ -61,10 +61,13 @@ namespace WMAIO.Graphic.Drivers
         /// </summary>
         public override void DrawLine(WMAIOPoint[] points, WMAIOPrimitives primitive)
         {
-            for (int a = 0; a + 1 < points.Length; a += 2)
+            using (Pen pen = new Pen(Color.Black))
             {
-                using (Pen pen = new Pen(Color.FromArgb(255, points[a].color.SysColor)))
+                for (int a = 0; a + 1 < points.Length; a += 2)
+                {
+                    pen.Color = Color.FromArgb(255, points[a].color.SysColor);
                     _g.DrawLine(pen, points[a].x, points[a].y, points[a + 1].x, points[a + 1].y);
+                }
             }
         }
 
