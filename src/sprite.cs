@@ -26,8 +26,8 @@ namespace WMAIOTest
 
         public void reset()
         {
-            X = _rn.Next(32, WMAIOBridge.Screen.height - 32);
-            Y = _rn.Next(-20, WMAIOBridge.Screen.width); 
+            X = _rn.Next(32, WMAIOBridge.Screen.width - 32);
+            Y = _rn.Next(-20, WMAIOBridge.Screen.height); 
             
 
             // Ranges: fall 4..7 px a frame, spin -5..5 a frame, sway phase step 0.05..0.499, sway

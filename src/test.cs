@@ -86,7 +86,9 @@ namespace WMAIOTest
                 base.OnPaint(e);
                 System.Drawing.Graphics g = this.CreateGraphics();
                 String str = "Test starts after you select driver in menu.";
-                g.DrawString(str, new System.Drawing.Font(System.Drawing.FontFamily.GenericSerif, 9f, System.Drawing.FontStyle.Regular), new System.Drawing.SolidBrush(System.Drawing.Color.Black), 10, 10);
+                using (System.Drawing.Font f = new System.Drawing.Font(System.Drawing.FontFamily.GenericSerif, 9f, System.Drawing.FontStyle.Regular))
+                using (System.Drawing.SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.Black))
+                    g.DrawString(str, f, b, 10, 10);
                 g.Dispose();
             }
         }
@@ -138,6 +140,8 @@ namespace WMAIOTest
         {
             if (disposing && components != null)
                 components.Dispose();
+            if (disposing && _gc != null)
+                _gc.Dispose();
 
             base.Dispose(disposing);
         }

@@ -28,8 +28,6 @@ namespace WMAIOTest.Tests
 
         public void Dispose()
         {
-            if (WMAIOBridge.core != null)
-                WMAIOBridge.core.Dispose();
             WMAIOBridge.core = null;
             _form.Dispose();
         }
@@ -80,16 +78,22 @@ namespace WMAIOTest.Tests
         [Fact]
         public void spritesFallAndRespawnPastTheBottom()
         {
+            // A wide screen, so that a swapped width and height put the sprites wrong.
+            _form.ClientSize = new Size(400, 150);
             pick(0);
             textureTest t = new textureTest();
             Assert.Equal("Sprite draw test (25 sprites)", field(t, "_info").GetValue(t));
             t.resetTest();
             WMAIOGraphicObject[] s = sprites(t);
             Assert.Equal(25, s.Length);
+            Assert.All(s, o => Assert.InRange(o.Y, -20, WMAIOBridge.Screen.height));
+            Assert.Contains(s, o => o.X > WMAIOBridge.Screen.height);
             int[] y = s.Select(o => o.Y).ToArray();
             t.move();
+            // Those that fall past the bottom at once are reset.
             for (int a = 0; a < s.Length; a++)
-                Assert.InRange(s[a].Y - y[a], 4, 7);
+                if (y[a] + 7 <= WMAIOBridge.Screen.height)
+                    Assert.InRange(s[a].Y - y[a], 4, 7);
             for (int a = 0; a < 100; a++)
                 t.move();
             Assert.All(s, o => Assert.InRange(o.Y, -20, WMAIOBridge.Screen.height));
