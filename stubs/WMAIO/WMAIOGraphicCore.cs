@@ -31,20 +31,20 @@ namespace WMAIO.Graphic
         }
 
         /// <summary>
-        /// Runs the frame loop on the form's own thread, so the menu stays usable.
+        /// Runs the frame loop on the form's own thread, so the menu stays usable; the limiter is
+        /// read here, once.
         /// </summary>
         public void StartDraw()
         {
             _fpsTicks = Environment.TickCount;
             _timer = new Timer();
-            _timer.Interval = 1;
+            _timer.Interval = FpsUseLimiter ? 1000 / _fpsLimit : 1;
             _timer.Tick += new EventHandler(drawFrame);
             _timer.Enabled = true;
         }
 
         private void drawFrame(object sender, EventArgs e)
         {
-            _timer.Interval = FpsUseLimiter ? 1000 / _fpsLimit : 1;
             Driver.beginFrame();
             foreach (WMAIOGraphicObject obj in _objects)
             {
