@@ -36,7 +36,7 @@ namespace WMAIOTest
             _uholKrok =_rn.Next(-5, 6);
             _krokStrana = (float)_rn.Next(50, 500) / 1000;
             _rotationStranaM = (float)_rn.Next(300, 500) / 100;
-            _rotationStrana = (float)_rn.Next(0, 359);
+            _rotationStrana = _rn.Next(0, 359);
 
             Rotation = _rn.Next(0, 359);
             Width = _rn.Next(20, 70);

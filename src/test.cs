@@ -50,19 +50,16 @@ namespace WMAIOTest
             switch (_d)
             {
                 case SelectedDriver.ii:
-                    WMAIODriverIIMGFCTR _dii = new WMAIODriverIIMGFCTR(this, WMAIOScreenSetting.Full);
-                    _gc = new WMAIOGraphicCore(_dii);
+                    _gc = new WMAIOGraphicCore(new WMAIODriverIIMGFCTR(this, WMAIOScreenSetting.Full));
                     break;
                 case SelectedDriver.opengl:
 
-                    WMAIODriverOpenGL _dgl = new WMAIODriverOpenGL(this, WMAIOScreenSetting.Full);
-                    _gc = new WMAIOGraphicCore(_dgl);
+                    _gc = new WMAIOGraphicCore(new WMAIODriverOpenGL(this, WMAIOScreenSetting.Full));
                     break;
                 case SelectedDriver.gdi:
                 // Any other value falls back to GDI.
                 default:
-                    WMAIODriverGDI _dgdi = new WMAIODriverGDI(this, WMAIOScreenSetting.Full);
-                    _gc = new WMAIOGraphicCore(_dgdi);
+                    _gc = new WMAIOGraphicCore(new WMAIODriverGDI(this, WMAIOScreenSetting.Full));
                     break;
             }
        
@@ -85,10 +82,9 @@ namespace WMAIOTest
             {
                 base.OnPaint(e);
                 System.Drawing.Graphics g = this.CreateGraphics();
-                String str = "Test starts after you select driver in menu.";
                 using (System.Drawing.Font f = new System.Drawing.Font(System.Drawing.FontFamily.GenericSerif, 9f, System.Drawing.FontStyle.Regular))
                 using (System.Drawing.SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.Black))
-                    g.DrawString(str, f, b, 10, 10);
+                    g.DrawString("Test starts after you select driver in menu.", f, b, 10, 10);
                 g.Dispose();
             }
         }

@@ -20,8 +20,7 @@ namespace WMAIOTest.Properties
             {
                 if (_resMgr == null)
                 {
-                    ResourceManager temp = new ResourceManager("WMAIOTest.Properties.Resources", typeof(Resources).Assembly);
-                    _resMgr = temp;
+                    _resMgr = new ResourceManager("WMAIOTest.Properties.Resources", typeof(Resources).Assembly);
                 }
                 return _resMgr;
             }
