@@ -9,7 +9,7 @@ namespace WMAIOTest
     public class testRunner : WMAIOGraphicObject 
     {
         private List<aTest> _testList = null;
-        private aTest _currectTest = null;
+        private aTest _currentTest = null;
         private int _startTicks = 0;
         private int _testingTime = 20000;
 
@@ -19,8 +19,8 @@ namespace WMAIOTest
         public void addTest(aTest test)
         {
             _testList.Add(test);
-            if (_currectTest == null)
-                _currectTest = _testList[0];
+            if (_currentTest == null)
+                _currentTest = _testList[0];
         }
 
         public testRunner() : base()
@@ -33,16 +33,16 @@ namespace WMAIOTest
 
         public override void draw()
         {
-            _currectTest.draw();
+            _currentTest.draw();
         }
 
         private void setNextTest()
         {
             // Steps to the next test and wraps: with two tests, index 1 goes back to 0.
-            int i = _testList.LastIndexOf(_currectTest);
+            int i = _testList.LastIndexOf(_currentTest);
             i++;
             if (i >= _testList.Count) i = 0;
-            _currectTest = _testList[i];
+            _currentTest = _testList[i];
         }
 
         public override void move()
@@ -56,9 +56,9 @@ namespace WMAIOTest
             {
                 _startTicks = 0;
                 setNextTest();
-                _currectTest.resetTest();
+                _currentTest.resetTest();
             }
-            _currectTest.move();
+            _currentTest.move();
         }
 
         public override void moveDrag()

@@ -109,14 +109,14 @@ namespace WMAIOTest.Tests
             r.addTest(l);
             r.addTest(s);
             r.move();
-            Assert.Same(l, field(r, "_currectTest").GetValue(r));
+            Assert.Same(l, field(r, "_currentTest").GetValue(r));
             field(r, "_startTicks").SetValue(r, Environment.TickCount - 20001);
             r.move();
-            Assert.Same(s, field(r, "_currectTest").GetValue(r));
+            Assert.Same(s, field(r, "_currentTest").GetValue(r));
             Assert.All(sprites(s), o => Assert.InRange(o.Width, 20, 70));
             field(r, "_startTicks").SetValue(r, Environment.TickCount - 20001);
             r.move();
-            Assert.Same(l, field(r, "_currectTest").GetValue(r));
+            Assert.Same(l, field(r, "_currentTest").GetValue(r));
         }
 
         [Fact]
