@@ -63,12 +63,12 @@ namespace WMAIOTest
                     break;
             }
        
-            testRunner t1 = new testRunner();
+            testRunner runner = new testRunner();
             _gc.FpsUseLimiter = false;
-            t1.addTest(new lineTest());
-            t1.addTest(new textureTest());
+            runner.addTest(new lineTest());
+            runner.addTest(new textureTest());
             _gc.FpsDisplay = true;
-            _gc.addObject(t1);
+            _gc.addObject(runner);
             _gc.StartDraw();
             
             // Hides the SIP button once drawing has started.
